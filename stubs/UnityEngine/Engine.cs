@@ -211,7 +211,9 @@ namespace UnityEngine
 
         private static void Triggers()
         {
-            var boxes = Live().Select(gameObject => gameObject.GetComponent<BoxCollider2D>()).Where(box => box != null && box.enabled).ToList();
+            // As in Unity, where physics comes after Start: a box counts once its object has started, until it is destroyed.
+            var boxes = Live().Select(gameObject => gameObject.GetComponent<BoxCollider2D>()).Where(box => box != null && box.enabled
+                && box.gameObject.components.OfType<MonoBehaviour>().All(behaviour => behaviour.started) && !toDestroy.Any(box.gameObject.IsUnder)).ToList();
             var now = new HashSet<(BoxCollider2D, BoxCollider2D)>();
             for (int i = 0; i < boxes.Count; i++)
             {
