@@ -75,8 +75,16 @@ namespace UnityEngine
             frameCount++;
             Time.deltaTime = step * Time.timeScale;
             Awake(Live().SelectMany(gameObject => gameObject.components));
-            Send(behaviour => !behaviour.started && (behaviour.started = true), "Start");
-            Send(behaviour => true, "Update");
+            foreach (var behaviour in Running().Where(behaviour => !behaviour.started))
+            {
+                behaviour.started = true;
+                Message(behaviour, "Start");
+            }
+            foreach (var behaviour in Running())
+            {
+                Message(behaviour, "Update");
+            }
+            // A routine started in this frame waits for the next; else it counts its wait down and goes on.
             foreach (var routine in routines.ToList())
             {
                 if (routine.owner.gameObject.destroyed)
@@ -172,15 +180,11 @@ namespace UnityEngine
             }
         }
 
-        private static void Send(Func<MonoBehaviour, bool> when, string message)
+        // The active and enabled behaviours, each one checked again when its turn comes.
+        private static IEnumerable<MonoBehaviour> Running()
         {
-            foreach (var behaviour in Live().SelectMany(gameObject => gameObject.components).OfType<MonoBehaviour>())
-            {
-                if (behaviour.enabled && behaviour.gameObject.activeInHierarchy && !behaviour.gameObject.destroyed && when(behaviour))
-                {
-                    Message(behaviour, message);
-                }
-            }
+            return Live().SelectMany(gameObject => gameObject.components).OfType<MonoBehaviour>().ToList()
+                .Where(behaviour => behaviour.enabled && behaviour.gameObject.activeInHierarchy);
         }
 
         private static void Message(MonoBehaviour behaviour, string message, params object[] parameters)
