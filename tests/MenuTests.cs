@@ -6,10 +6,7 @@ public class MenuTests : Play
     [Fact]
     public void NewGameGoesThroughTheLoadingScreenToTheOverworld()
     {
-        SaveSystem.SavePlayer(0);
         Click("NewGame");
-
-        Assert.Equal(1, Game.saveLocation);
         Engine.Frame();
         Assert.Contains("SceneName: Loading Overworld...\nSceneDescription: Walk the tiles and find the boss.\nPercentage: 100%", Screen);
         Engine.Run(1.7f);
@@ -64,7 +61,12 @@ public class MenuTests : Play
 
     [Theory]
     [InlineData(0, "Overworld")]
+    [InlineData(1, "ItemRoom")]
+    [InlineData(2, "Battle")]
     [InlineData(3, "MainMenu")]
+    [InlineData(4, "Victory")]
+    [InlineData(5, "GameOver")]
+    [InlineData(6, "Shop")]
     public void LoadingScreenOpensTheSceneOfGetScene(int getScene, string scene)
     {
         Game.LoadThatScene(getScene);

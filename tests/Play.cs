@@ -57,6 +57,18 @@ public abstract class Play : IDisposable
         Engine.Run(4);
     }
 
+    protected static T Named<T>(string name) where T : Component => UnityEngine.Object.FindObjectsOfType<T>().SingleOrDefault(found => found.gameObject.name == name);
+
+    // A new game, and a step onto the first tile with chances that make it open the item room or a battle.
+    protected static void Step(float itemroomChance, float battleChance)
+    {
+        Game.itemroomRNG = itemroomChance;
+        Game.battleRNG = battleChance;
+        NewGame();
+        Enter(new Vector3(8, 0, 0));
+        Engine.Run(2.5f);
+    }
+
     // From the free row at y = 1.5: along it to the free column left of the tile, up or down to its row, onto it.
     protected static void Enter(Vector3 tile)
     {

@@ -3,5 +3,6 @@ using System;
 
 public static class BuildSettings
 {
-    public static readonly Action[] scenes = { MainMenu.Build, LoadMenu.Build, Loading.Build, Overworld.Build };
+    public static readonly Action[] scenes = { MainMenu.Build, LoadMenu.Build, Loading.Build, Overworld.Build, ItemRoom.Build, Battle.Build, Shop.Build, Victory.Build,
+        GameOver.Build };
 }

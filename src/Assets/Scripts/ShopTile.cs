@@ -9,6 +9,7 @@ public class ShopTile : MonoBehaviour
         GetComponent<BoxCollider2D>().enabled = false;
         GetComponent<Animator>().enabled = false;
         GetComponent<SpriteRenderer>().color = originalColor;
+        Game.isBoss = false;
         Game.LoadThatScene(6);
     }
 
