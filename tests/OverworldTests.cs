@@ -60,18 +60,15 @@ public class OverworldTests : Play
     }
 
     [Theory]
-    [InlineData(100, -1, 1)]
-    [InlineData(-1, 100, 2)]
-    public void SteppingOnATileOpensItsScene(float itemroomChance, float battleChance, int scene)
+    [InlineData(100, -1, 1, "ItemRoom")]
+    [InlineData(-1, 100, 2, "Battle")]
+    public void SteppingOnATileOpensItsScene(float itemroomChance, float battleChance, int getScene, string scene)
     {
-        Game.itemroomRNG = itemroomChance;
-        Game.battleRNG = battleChance;
         Game.isBoss = true;
-        NewGame();
-        Enter(new Vector3(8, 0, 0));
-        Assert.Equal(scene, Game.getScene);
+        Step(itemroomChance, battleChance);
+        Assert.Equal(getScene, Game.getScene);
         Assert.False(Game.isBoss);
-        Assert.StartsWith("== Loading", Screen);
+        Assert.StartsWith("== " + scene + "\n", Screen);
     }
 
     [Fact]
