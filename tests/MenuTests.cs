@@ -44,6 +44,7 @@ public class MenuTests : Play
         Click("LoadGame");
         Click("Save1");
         Assert.Contains("Couldn't find save", console.ToString());
+        Assert.DoesNotContain("Exception", console.ToString());
         Assert.StartsWith("== LoadMenu", Screen);
 
         Click("Save2");

@@ -31,6 +31,9 @@ public class ShopAndEndScreenTests : Play
         Assert.Contains("Wallet: " + (40 - prices.Sum()), Screen);
         Assert.Equal("empty card", Named<Image>("SwordCard").sprite.name);
         Assert.DoesNotContain("Price", Screen);
+        Shoppingspree.coinIndex = 40;
+        Click("SwordCard");
+        Assert.Equal((40, 12f), (Shoppingspree.coinIndex, Game.playerDMG));
 
         Click("Return");
         Engine.Run(2.5f);

@@ -52,6 +52,10 @@ public class Shoppingspree : MonoBehaviour
 
     private void OnCardPress(int whichCard)
     {
+        if(cards[whichCard].sprite == emptyCard)
+        {
+            return;
+        }
         if(coinIndex >= prices[whichCard])
         {
             coinIndex -= prices[whichCard];

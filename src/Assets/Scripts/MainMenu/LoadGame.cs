@@ -19,6 +19,10 @@ public class LoadGame : MonoBehaviour
     public static void LoadTheGame(int saveSlot)
     {
         PlayerSave playerSave = SaveSystem.LoadPlayer(saveSlot);
+        if(playerSave == null)
+        {
+            return;
+        }
         Game.levelIndex = playerSave.level;
         Game.worldIndex = playerSave.world;
         Game.playerMaxHP = playerSave.maxHp;
