@@ -14,12 +14,12 @@ public class InteractiveTile : MonoBehaviour
         int randomNumber = Random.Range(0,100);
         if(randomNumber <= Game.itemroomRNG)
         {
-            GetComponent<SpriteRenderer>().sprite = sprite.GetValue(1) as Sprite;
+            GetComponent<SpriteRenderer>().sprite = sprite[1];
             isItemRoom = true;
         }
         else
         {
-            GetComponent<SpriteRenderer>().sprite = sprite.GetValue(0) as Sprite;
+            GetComponent<SpriteRenderer>().sprite = sprite[0];
             isItemRoom = false;
         }
         var tint = new Color(
